@@ -235,6 +235,7 @@ namespace D225
                 button_Read.Text = "读取参数";
                 button_Write.Text = "保存参数";
                 button_FactoryReset.Text = "恢复出厂";
+                button_ChangePassword.Text = "修改密码";
 
                 dataGridView_Display.Columns[0].HeaderText = "设备IP";
                 dataGridView_Display.Columns[1].HeaderText = "型号";
@@ -303,6 +304,7 @@ namespace D225
                 button_Read.Text = "Read Settings";
                 button_Write.Text = "Save Settings";
                 button_FactoryReset.Text = "Factory Reset";
+                button_ChangePassword.Text = "Change Password";
 
                 dataGridView_Display.Columns[0].HeaderText = "Device IP";
                 dataGridView_Display.Columns[1].HeaderText = "Model";
@@ -1584,6 +1586,7 @@ namespace D225
                 button_Read.Text = "Read Settings";
                 button_Write.Text = "Save Settings";
                 button_FactoryReset.Text = "Factory Reset";
+                button_ChangePassword.Text = "Change Password";
                 dataGridView_Display.Columns[0].HeaderText = "Device IP";
                 dataGridView_Display.Columns[1].HeaderText = "Model";
                 dataGridView_Display.Columns[2].HeaderText = "Name";
@@ -1666,6 +1669,7 @@ namespace D225
                 button_Read.Text = "读取参数";
                 button_Write.Text = "保存参数";
                 button_FactoryReset.Text = "恢复出厂";
+                button_ChangePassword.Text = "修改密码";
                 dataGridView_Display.Columns[0].HeaderText = "设备IP";
                 dataGridView_Display.Columns[1].HeaderText = "型号";
                 dataGridView_Display.Columns[2].HeaderText = "名称";
@@ -1982,6 +1986,7 @@ namespace D225
             this.timer_1 = new System.Windows.Forms.Timer(this.components);
             this.skinEngine1 = new Sunisoft.IrisSkin.SkinEngine();
             this.btn_Restart = new System.Windows.Forms.Button();
+            this.button_ChangePassword = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView_Display)).BeginInit();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
@@ -2677,6 +2682,16 @@ namespace D225
             this.btn_Restart.UseVisualStyleBackColor = true;
             this.btn_Restart.Click += new System.EventHandler(this.btn_Restart_Click);
             // 
+            // button_ChangePassword
+            // 
+            this.button_ChangePassword.Location = new System.Drawing.Point(573, 12);
+            this.button_ChangePassword.Name = "button_ChangePassword";
+            this.button_ChangePassword.Size = new System.Drawing.Size(100, 23);
+            this.button_ChangePassword.TabIndex = 80;
+            this.button_ChangePassword.Text = "修改密码";
+            this.button_ChangePassword.UseVisualStyleBackColor = true;
+            this.button_ChangePassword.Click += new System.EventHandler(this.button_ChangePassword_Click);
+            // 
             // Form_Main
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
@@ -2684,6 +2699,7 @@ namespace D225
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ClientSize = new System.Drawing.Size(868, 374);
             this.Controls.Add(this.btn_Restart);
+            this.Controls.Add(this.button_ChangePassword);
             this.Controls.Add(this.button_CE);
             this.Controls.Add(this.groupBox4);
             this.Controls.Add(this.groupBox3);
@@ -2788,5 +2804,6 @@ namespace D225
         private Label label25;
         private Label label26;
         private Button btn_Restart;
+        private Button button_ChangePassword;
     }
 }

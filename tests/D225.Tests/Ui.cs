@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DeviceStandIn;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace D225.Tests
+{
+    /// <summary>
+    /// Runs Form_Main on its own STA thread with its message loop, against device stand-ins on
+    /// loopback, and drives it as a user does: controls are found by name and used through the
+    /// UI thread, and each message box is read and answered.
+    /// </summary>
+    public sealed class Ui : IDisposable
+    {
+        public const string DefaultPassword = "123456";
+        public readonly List<Device> Devices;
+        public Form_Main Form;
+        readonly Thread thread;
+
+        public Ui(params string[] addresses)
+        {
+            Devices = Device.Start(DefaultPassword, addresses.Length == 0 ? new[] { "127.0.0.1" } : addresses);
+            ManualResetEvent shown = new ManualResetEvent(false);
+            thread = new Thread(() =>
+            {
+                Form = new Form_Main();
+                Form.Shown += (s, e) => shown.Set();
+                Application.Run(Form);
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(shown.WaitOne(20000), "the main window did not open");
+        }
+
+        public T Get<T>(string name) where T : Control
+        {
+            return (T)Form.Controls.Find(name, true).Single();
+        }
+
+        public T Do<T>(Func<T> func)
+        {
+            return (T)Form.Invoke(func);
+        }
+
+        public void Do(Action action)
+        {
+            Form.Invoke(action);
+        }
+
+        /// <summary>
+        /// Clicks without waiting, since the handler may show a modal box.
+        /// </summary>
+        public void Click(string button)
+        {
+            Button control = Get<Button>(button);
+            Form.BeginInvoke(new Action(control.PerformClick));
+        }
+
+        public string Text(string name)
+        {
+            return Do(() => Get<Control>(name).Text);
+        }
+
+        public void Set(string name, string text)
+        {
+            Do(() => Get<Control>(name).Text = text);
+        }
+
+        public void Select(string combo, int index)
+        {
+            Do(() => Get<ComboBox>(combo).SelectedIndex = index);
+        }
+
+        /// <summary>
+        /// Raises KeyPress on a box as a typed key does and tells whether the key passed.
+        /// </summary>
+        public bool Key(string box, char key)
+        {
+            return Do(() =>
+            {
+                KeyPressEventArgs e = new KeyPressEventArgs(key);
+                Invoke(Get<TextBox>(box), "OnKeyPress", e);
+                return !e.Handled;
+            });
+        }
+
+        public static object Invoke(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Invoke(target, args);
+        }
+
+        public static T Wait<T>(Func<T> find, string what, int seconds = 15) where T : class
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (DateTime.Now < end)
+            {
+                T found = find();
+                if (found != null)
+                {
+                    return found;
+                }
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException("no " + what);
+        }
+
+        public static Form OpenForm(string typeName)
+        {
+            return Wait(() => Application.OpenForms.Cast<Form>().ToList().FirstOrDefault(f => f.GetType().Name == typeName && f.Visible), typeName);
+        }
+
+        /// <summary>
+        /// Waits for the next message box, answers it with the given button and returns its text.
+        /// </summary>
+        public static string Message(string answer = "OK", int seconds = 15)
+        {
+            Form box = OpenForm("MessageBoxForm");
+            string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+            Button[] buttons = (Button[])box.GetType().GetField("buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+            Button button = buttons.First(b => b != null && b.Text == answer);
+            box.Invoke(new Action(button.PerformClick));
+            Wait(() => box.Visible ? null : box, "closed box");
+            return text;
+        }
+
+        public void Search()
+        {
+            Click("button_FE");
+            DataGridView grid = Get<DataGridView>("dataGridView_Display");
+            Thread.Sleep(1500);
+            Wait(() => Do(() => grid.Rows.Count) >= Devices.Count ? grid : null, "search result");
+        }
+
+        /// <summary>
+        /// Double-clicks the device's row and answers the password dialog.
+        /// </summary>
+        public void Login(string password = DefaultPassword, int row = 0)
+        {
+            DataGridView grid = Get<DataGridView>("dataGridView_Display");
+            Form.BeginInvoke(new Action(() => Invoke(grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(0, row))));
+            Form dialog = OpenForm("Form_Password");
+            dialog.BeginInvoke(new Action(() =>
+            {
+                dialog.Controls.Find("textBox_Password", true)[0].Text = password;
+                ((Button)dialog.Controls.Find("button_OK", true)[0]).PerformClick();
+            }));
+        }
+
+        public string Cell(int row, int column)
+        {
+            return Do(() => Convert.ToString(Get<DataGridView>("dataGridView_Display").Rows[row].Cells[column].Value));
+        }
+
+        public void Dispose()
+        {
+            if (Form.IsHandleCreated)
+            {
+                Form.BeginInvoke(new Action(Form.Close));
+            }
+            thread.Join(10000);
+            foreach (Device device in Devices)
+            {
+                device.Dispose();
+            }
+            Form_Data.password_TF = false;
+            Form_Data.iPEndPoint_Address = null;
+            Form_Data.Password = null;
+        }
+    }
+}
