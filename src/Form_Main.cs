@@ -1,6 +1,7 @@
 using D225.Projec_Form;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Net;
@@ -149,7 +150,7 @@ namespace D225
         {
             UdpClient reveiveUdp = new UdpClient();
             // 实例化发送端网络地址
-            IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Broadcast, 9426);
+            IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(ConfigurationManager.AppSettings["DiscoveryAddress"]), 9426);
             IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);
             //UDP的特征码
             byte[] buffer = new byte[] { 0x23, 0x06, 0x00, 0x00, 0x01, 0x90, 0x00, 0x00, 0x2A };
@@ -162,10 +163,10 @@ namespace D225
             dataGridView_Display.Rows.Clear();
             while (true)
             {
-                builder_Accept.Clear();
                 // Handles at most 10 replies. The thread then aborts itself, ending the search.
                 for (int i = 0; i < 10; i++)
                 {
+                    builder_Accept.Clear();
                     byte[] receiveByteArray1 = reveiveUdp.Receive(ref receiveIPEndPoint);
                     if (receiveByteArray1 == null)
                     {

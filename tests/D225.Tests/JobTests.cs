@@ -16,5 +16,16 @@ namespace D225.Tests
                 Assert.Equal("Find Device", ui.Text("button_FE"));
             }
         }
+
+        [Fact]
+        public void Search_lists_each_device_with_its_own_fields()
+        {
+            using (Ui ui = new Ui("127.0.0.1", "127.0.0.2"))
+            {
+                ui.Search();
+                Assert.Equal("127.0.0.1 Gateway Device1 V1.0", string.Join(" ", ui.Cell(0, 0), ui.Cell(0, 1), ui.Cell(0, 2), ui.Cell(0, 3)));
+                Assert.Equal("127.0.0.2 Gateway Device2 V1.0", string.Join(" ", ui.Cell(1, 0), ui.Cell(1, 1), ui.Cell(1, 2), ui.Cell(1, 3)));
+            }
+        }
     }
 }
