@@ -58,8 +58,18 @@ namespace D225.Tests
         /// </summary>
         public void Click(string button)
         {
-            Button control = Get<Button>(button);
-            Form.BeginInvoke(new Action(control.PerformClick));
+            Click(Form, button);
+        }
+
+        public static void Click(Form form, string button)
+        {
+            Button control = (Button)form.Controls.Find(button, true).Single();
+            form.BeginInvoke(new Action(control.PerformClick));
+        }
+
+        public static void Set(Form form, string name, string text)
+        {
+            form.Invoke(new Action(() => form.Controls.Find(name, true).Single().Text = text));
         }
 
         public string Text(string name)
@@ -111,9 +121,17 @@ namespace D225.Tests
             throw new TimeoutException("no " + what);
         }
 
-        public static Form OpenForm(string typeName)
+        static List<Form> Forms(string typeName)
         {
-            return Wait(() => Application.OpenForms.Cast<Form>().ToList().FirstOrDefault(f => f.GetType().Name == typeName && f.Visible), typeName);
+            return Application.OpenForms.Cast<Form>().ToList().FindAll(f => f.GetType().Name == typeName);
+        }
+
+        /// <summary>
+        /// Waits for a shown form of that type, other than those given.
+        /// </summary>
+        public static Form OpenForm(string typeName, List<Form> old = null)
+        {
+            return Wait(() => Forms(typeName).LastOrDefault(f => f.Visible && (old == null || !old.Contains(f))), typeName);
         }
 
         /// <summary>
@@ -144,13 +162,11 @@ namespace D225.Tests
         public void Login(string password = DefaultPassword, int row = 0)
         {
             DataGridView grid = Get<DataGridView>("dataGridView_Display");
+            List<Form> old = Forms("Form_Password");
             Form.BeginInvoke(new Action(() => Invoke(grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(0, row))));
-            Form dialog = OpenForm("Form_Password");
-            dialog.BeginInvoke(new Action(() =>
-            {
-                dialog.Controls.Find("textBox_Password", true)[0].Text = password;
-                ((Button)dialog.Controls.Find("button_OK", true)[0]).PerformClick();
-            }));
+            Form dialog = OpenForm("Form_Password", old);
+            Set(dialog, "textBox_Password", password);
+            Click(dialog, "button_OK");
         }
 
         public string Cell(int row, int column)
