@@ -63,6 +63,8 @@ namespace D225
             IntPtr buffer = Marshal.AllocHGlobal(size);
             try
             {
+                // Zeroed first, so the struct's padding bytes go out as 0.
+                Marshal.Copy(new byte[size], 0, buffer, size);
                 Marshal.StructureToPtr(structure, buffer, false);
                 Marshal.Copy(buffer, bytes, offset, size);
             }

@@ -169,6 +169,16 @@ namespace D225.Tests
             Click(dialog, "button_OK");
         }
 
+        /// <summary>
+        /// Searches and logs in to the first device, which reads its settings.
+        /// </summary>
+        public void Connect()
+        {
+            Search();
+            Login();
+            Assert.Equal("Read the success!!!", Message());
+        }
+
         public string Cell(int row, int column)
         {
             return Do(() => Convert.ToString(Get<DataGridView>("dataGridView_Display").Rows[row].Cells[column].Value));
