@@ -171,7 +171,7 @@ namespace D225.Tests
                 Assert.Equal("Pls connect device!!!", Ui.Message());
 
                 ui.Connect();
-                List<Form> before = new List<Form> { ui.Form };
+                List<Form> before = Ui.Forms("Form_Main");
                 ui.Click("btn_Restart");
                 Assert.Equal("Restart the success!!!", Ui.Message());
                 Form fresh = Ui.OpenForm("Form_Main", before);

@@ -23,6 +23,13 @@ namespace D225.Tests
         public Form_Main Form;
         readonly Thread thread;
 
+        static Ui()
+        {
+            // No X input method: the tests type no composed text, and Mono's input contexts,
+            // shared by windows on several threads, can crash when one of them closes.
+            Environment.SetEnvironmentVariable("MONO_WINFORMS_XIM_STYLE", "disabled");
+        }
+
         public Ui(params string[] addresses)
         {
             Devices = Device.Start(DefaultPassword, addresses.Length == 0 ? new[] { "127.0.0.1" } : addresses);
@@ -34,6 +41,7 @@ namespace D225.Tests
                 Application.Run(Form);
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
             Assert.True(shown.WaitOne(20000), "the main window did not open");
         }
@@ -61,10 +69,22 @@ namespace D225.Tests
             Click(Form, button);
         }
 
+        /// <summary>
+        /// Focuses the button and then clicks it, as a mouse click does: a text box loses its
+        /// caret before the click's handler runs.
+        /// </summary>
         public static void Click(Form form, string button)
         {
             Button control = (Button)form.Controls.Find(button, true).Single();
-            form.BeginInvoke(new Action(control.PerformClick));
+            // A form is disabled while a modal box of its thread is open; it takes clicks again
+            // only once the box has gone.
+            Wait(() => (bool)form.Invoke(new Func<bool>(() => control.CanSelect)) ? control : null, button + " enabled");
+            form.BeginInvoke(new Action(() =>
+            {
+                control.Focus();
+                control.PerformClick();
+            }));
+            Thread.Sleep(300);
         }
 
         public static void Set(Form form, string name, string text)
@@ -121,9 +141,19 @@ namespace D225.Tests
             throw new TimeoutException("no " + what);
         }
 
-        static List<Form> Forms(string typeName)
+        public static List<Form> Forms(string typeName)
         {
-            return Application.OpenForms.Cast<Form>().ToList().FindAll(f => f.GetType().Name == typeName);
+            // Other threads open and close forms meanwhile, so a copy is taken until one succeeds.
+            while (true)
+            {
+                try
+                {
+                    return Application.OpenForms.Cast<Form>().ToList().FindAll(f => f.GetType().Name == typeName);
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
         }
 
         /// <summary>
@@ -131,13 +161,17 @@ namespace D225.Tests
         /// </summary>
         public static Form OpenForm(string typeName, List<Form> old = null)
         {
-            return Wait(() => Forms(typeName).LastOrDefault(f => f.Visible && (old == null || !old.Contains(f))), typeName);
+            Form form = Wait(() => Forms(typeName).LastOrDefault(f => f.Visible && (old == null || !old.Contains(f))), typeName);
+            // A user takes a moment before answering a new window; Mono's forms on several
+            // threads share one caret and can crash when it is used the instant a window opens.
+            Thread.Sleep(300);
+            return form;
         }
 
         /// <summary>
         /// Waits for the next message box, answers it with the given button and returns its text.
         /// </summary>
-        public static string Message(string answer = "OK", int seconds = 15)
+        public static string Message(string answer = "OK")
         {
             Form box = OpenForm("MessageBoxForm");
             string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
@@ -145,6 +179,8 @@ namespace D225.Tests
             Button button = buttons.First(b => b != null && b.Text == answer);
             box.Invoke(new Action(button.PerformClick));
             Wait(() => box.Visible ? null : box, "closed box");
+            // The code that showed the box goes on a moment later.
+            Thread.Sleep(300);
             return text;
         }
 
@@ -186,18 +222,26 @@ namespace D225.Tests
 
         public void Dispose()
         {
-            if (Form.IsHandleCreated)
+            try
             {
-                Form.BeginInvoke(new Action(Form.Close));
+                if (Form.IsHandleCreated)
+                {
+                    Form.BeginInvoke(new Action(Form.Close));
+                }
+                // After a restart Mono's message loop may outlive the closed main window, so the
+                // window is waited for, not its thread.
+                Wait(() => Form.IsDisposed ? Form : null, "closed main window", 20);
             }
-            thread.Join(10000);
-            foreach (Device device in Devices)
+            finally
             {
-                device.Dispose();
+                foreach (Device device in Devices)
+                {
+                    device.Dispose();
+                }
+                Form_Data.password_TF = false;
+                Form_Data.iPEndPoint_Address = null;
+                Form_Data.Password = null;
             }
-            Form_Data.password_TF = false;
-            Form_Data.iPEndPoint_Address = null;
-            Form_Data.Password = null;
         }
     }
 }
