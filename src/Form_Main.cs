@@ -301,6 +301,9 @@ namespace D225
             else
             {
                 Form_Data.English_Chinese = false;
+                // button_CE_Click switches by zh and shows the other language on the button.
+                zh = false;
+                button_CE.Text = "中文";
                 button_FE.Text = "Find Device";
                 button_Read.Text = "Read Settings";
                 button_Write.Text = "Save Settings";
@@ -945,14 +948,21 @@ namespace D225
                 {
                     textBox_PortNumber.Text = "";
                 }
-                textBox_RegistrationPack.Text = GetCommand(ref comboSelectedIndex, SysInfo.server.registerPack);
+                // A format combo converts the text already in its box, so each box is emptied
+                // before its combo is set and filled after.
+                textBox_RegistrationPack.Text = textBox_RegisterResponsePack.Text = textBox_HeartBeat.Text = textBox_HeartbeatResponsePackage.Text = "";
+                string registerPack = GetCommand(ref comboSelectedIndex, SysInfo.server.registerPack);
                 ASCLL_HEX_RegistrationPack.SelectedIndex = comboSelectedIndex;
-                textBox_RegisterResponsePack.Text = GetCommand(ref comboSelectedIndex, SysInfo.server.registerPackReply);
+                textBox_RegistrationPack.Text = registerPack;
+                string registerPackReply = GetCommand(ref comboSelectedIndex, SysInfo.server.registerPackReply);
                 ASCLL_HEX_RegisterResponsePack.SelectedIndex = comboSelectedIndex;
-                textBox_HeartBeat.Text = GetCommand(ref comboSelectedIndex, SysInfo.server.heartBeatPack);
+                textBox_RegisterResponsePack.Text = registerPackReply;
+                string heartBeatPack = GetCommand(ref comboSelectedIndex, SysInfo.server.heartBeatPack);
                 ASCLL_HEX_HeartBeat.SelectedIndex = comboSelectedIndex;
-                textBox_HeartbeatResponsePackage.Text = GetCommand(ref comboSelectedIndex, SysInfo.server.heartBeatPackReply);
+                textBox_HeartBeat.Text = heartBeatPack;
+                string heartBeatPackReply = GetCommand(ref comboSelectedIndex, SysInfo.server.heartBeatPackReply);
                 ASCLL_HEX_HeartbeatResponsePackage.SelectedIndex = comboSelectedIndex;
+                textBox_HeartbeatResponsePackage.Text = heartBeatPackReply;
                 textBox_HeartbeatInterval.Text = SysInfo.server.heartBeatDelay.ToString();
             }));
         }
