@@ -99,7 +99,7 @@ namespace D225.Tests
 
         public void Set(string name, string text)
         {
-            Do(() => Get<Control>(name).Text = text);
+            Set(Form, name, text);
         }
 
         public void Select(string combo, int index)
