@@ -88,7 +88,8 @@ namespace D225
         }
         /// <summary>
         /// Sends the restart command to the selected device. Any reply longer than 3 bytes counts
-        /// as success, and the main form is then reopened fresh.
+        /// as success, and the main form is then reopened fresh. No reply within 3 seconds is a
+        /// failure.
         /// </summary>
         private void Restart()
         {
@@ -104,13 +105,22 @@ namespace D225
                 }
                 return;
             }
-            UdpClient reveiveUdp = new UdpClient();
+            using UdpClient reveiveUdp = new UdpClient();
+            reveiveUdp.Client.ReceiveTimeout = 3000;
             // 实例化发送端网络地址
             IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), 9426);
             IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);
             byte[] buffer = new byte[] { 0x23, 0x06, 0x00, 0x03, 0x00, 0x01, 0x00, 0x2A, };
             reveiveUdp.Send(buffer, buffer.Length, sendIPEndPoint);
-            byte[] receiveByteArray1 = reveiveUdp.Receive(ref receiveIPEndPoint);
+            byte[] receiveByteArray1;
+            try
+            {
+                receiveByteArray1 = reveiveUdp.Receive(ref receiveIPEndPoint);
+            }
+            catch (SocketException)
+            {
+                receiveByteArray1 = new byte[0];
+            }
             if (receiveByteArray1.Length > 3)
             {
                 if (Form_Data.English_Chinese)
@@ -148,7 +158,8 @@ namespace D225
         /// </summary>
         private void ReceiveUDP()
         {
-            UdpClient reveiveUdp = new UdpClient();
+            using UdpClient reveiveUdp = new UdpClient();
+            reveiveUdp.Client.ReceiveTimeout = 3000;
             // 实例化发送端网络地址
             IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(ConfigurationManager.AppSettings["DiscoveryAddress"]), 9426);
             IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);
@@ -163,11 +174,20 @@ namespace D225
             dataGridView_Display.Rows.Clear();
             while (true)
             {
-                // Handles at most 10 replies. The thread then aborts itself, ending the search.
+                // Handles at most 10 replies. The thread then aborts itself, ending the search. It
+                // ends as well when no reply comes for 3 seconds.
                 for (int i = 0; i < 10; i++)
                 {
                     builder_Accept.Clear();
-                    byte[] receiveByteArray1 = reveiveUdp.Receive(ref receiveIPEndPoint);
+                    byte[] receiveByteArray1;
+                    try
+                    {
+                        receiveByteArray1 = reveiveUdp.Receive(ref receiveIPEndPoint);
+                    }
+                    catch (SocketException)
+                    {
+                        return;
+                    }
                     if (receiveByteArray1 == null)
                     {
                         return;
@@ -544,7 +564,11 @@ namespace D225
             try
             {
                 List<byte> receiveByteArray_List = new List<byte>();
-                UdpClient reveiveUdp = new UdpClient();
+                // Its own buffer, as a read and a write can run at once.
+                StringBuilder StringBuilder = new StringBuilder();
+                using UdpClient reveiveUdp = new UdpClient();
+                // An unanswered request throws after 3 seconds and the transfer fails.
+                reveiveUdp.Client.ReceiveTimeout = 3000;
                 // 实例化发送端网络地址
                 IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), 9426);
                 IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);
@@ -665,7 +689,11 @@ namespace D225
                     return;
                 }
 
-                UdpClient reveiveUdp = new UdpClient();
+                // Its own buffer, as a read and a write can run at once.
+                StringBuilder StringBuilder = new StringBuilder();
+                using UdpClient reveiveUdp = new UdpClient();
+                // An unanswered request throws after 3 seconds and the transfer fails.
+                reveiveUdp.Client.ReceiveTimeout = 3000;
                 // 实例化发送端网络地址
                 IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), 9426);
                 IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);
@@ -757,7 +785,11 @@ namespace D225
             try
             {
                 List<byte> receiveByteArray_List = new List<byte>();
-                UdpClient reveiveUdp = new UdpClient();
+                // Its own buffer, as a read and a write can run at once.
+                StringBuilder StringBuilder = new StringBuilder();
+                using UdpClient reveiveUdp = new UdpClient();
+                // An unanswered request throws after 3 seconds and the transfer fails.
+                reveiveUdp.Client.ReceiveTimeout = 3000;
                 // 实例化发送端网络地址
                 IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), 9426);
                 IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);

@@ -53,6 +53,7 @@ namespace D225.Projec_Form
         internal static bool Password_Send(byte function, byte[] data)
         {
             UdpClient reveiveUdp = new UdpClient();
+            reveiveUdp.Client.ReceiveTimeout = 3000;
             // 实例化发送端网络地址
             IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), 9426);
             IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);
@@ -60,7 +61,16 @@ namespace D225.Projec_Form
             buffer.AddRange(data);
             buffer.Add(0x2A);
             reveiveUdp.Send(buffer.ToArray(), buffer.Count, sendIPEndPoint);
-            byte[] receiveByteArray1 = reveiveUdp.Receive(ref receiveIPEndPoint);
+            byte[] receiveByteArray1;
+            try
+            {
+                receiveByteArray1 = reveiveUdp.Receive(ref receiveIPEndPoint);
+            }
+            catch (SocketException)
+            {
+                // No reply within 3 seconds: the password counts as not accepted.
+                receiveByteArray1 = new byte[0];
+            }
             reveiveUdp.Close();
             return receiveByteArray1.Length > 6 && receiveByteArray1[6] == 1;
         }

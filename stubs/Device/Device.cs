@@ -23,6 +23,9 @@ namespace DeviceStandIn
         public readonly IPAddress Address;
         public readonly byte[] Memory = new byte[Current + BlockSize];
         public string Password;
+        // A function code whose frames this device leaves unanswered, as when a datagram is lost;
+        // 0 answers all.
+        public byte Unanswered;
         readonly UdpClient udp;
         readonly List<Device> network;
 
@@ -156,7 +159,7 @@ namespace DeviceStandIn
 
         void Answer(byte[] request, IPEndPoint sender)
         {
-            if (request.Length < 7 || request[0] != 0x23 || request[request.Length - 1] != 0x2A)
+            if (request.Length < 7 || request[0] != 0x23 || request[request.Length - 1] != 0x2A || request[1] == Unanswered)
             {
                 return;
             }

@@ -46,6 +46,11 @@ namespace D225.Tests
                 Assert.Equal("Read the success!!!", Ui.Message());
                 Assert.Equal("127.0.0.1", ui.Text("textBox_IPadder"));
                 Assert.False(ui.Do(() => ui.Get<DataGridView>("dataGridView_Display").Columns[2].ReadOnly));
+
+                // The read after a login runs on the window's thread; an unanswered one fails in time.
+                ui.Devices[0].Unanswered = 0x03;
+                ui.Login();
+                Assert.Equal("Read failure!!!", Ui.Message());
             }
         }
 
@@ -171,6 +176,10 @@ namespace D225.Tests
                 Assert.Equal("Pls connect device!!!", Ui.Message());
 
                 ui.Connect();
+                ui.Devices[0].Unanswered = 0x06;
+                ui.Click("btn_Restart");
+                Assert.Equal("Restart the failure!!!", Ui.Message());
+                ui.Devices[0].Unanswered = 0;
                 List<Form> before = Ui.Forms("Form_Main");
                 ui.Click("btn_Restart");
                 Assert.Equal("Restart the success!!!", Ui.Message());
