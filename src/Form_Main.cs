@@ -1065,7 +1065,7 @@ namespace D225
                 MessageBox.Show("端口号错误,请重新输入!!!", "警告");
                 return true;
             }
-            else if (textBox_HeartbeatInterval.Enabled && (!(int.Parse(textBox_HeartbeatInterval.Text) > 0 && int.Parse(textBox_HeartbeatInterval.Text) < 999)))
+            else if (textBox_HeartbeatInterval.Enabled && (!(int.Parse(textBox_HeartbeatInterval.Text) > 0 && int.Parse(textBox_HeartbeatInterval.Text) < 10000)))
             {
                 MessageBox.Show("心跳时间错误,请重新输入!!!", "警告");
                 return true;
