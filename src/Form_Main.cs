@@ -314,9 +314,6 @@ namespace D225
                 comboBox_ServerProtocol.Items.Clear();
                 comboBox_ServerProtocol.Items.AddRange(serverProtocol);
                 comboBox_ServerProtocol.SelectedIndex = 0;
-
-
-                string[] netMode = { "网口", "4G" };
             }
             else
             {
@@ -389,8 +386,6 @@ namespace D225
                 comboBox_ServerProtocol.Items.Clear();
                 comboBox_ServerProtocol.Items.AddRange(serverProtocol);
                 comboBox_ServerProtocol.SelectedIndex = 0;
-
-                string[] netMode = { "Ethernet ", "4G" };
             }
             string[] comBaud = { "4800", "9600", "14400", "19200", "38400", "56000", "57600", "115200", "128000" };
             comboBox_Baud.Items.Clear();
@@ -563,7 +558,6 @@ namespace D225
         {
             try
             {
-                List<byte> receiveByteArray_List = new List<byte>();
                 // Its own buffer, as a read and a write can run at once.
                 StringBuilder StringBuilder = new StringBuilder();
                 using UdpClient reveiveUdp = new UdpClient();
@@ -609,7 +603,7 @@ namespace D225
                     byte[] buffer = new byte[listData_Original.Count];
                     for (int j = 0; j < listData_Original.Count; j++)
                     {
-                        buffer[j] = Convert.ToByte(listData_Original[j].ToString(), 16);
+                        buffer[j] = Convert.ToByte(listData_Original[j], 16);
                     }
                     reveiveUdp.Send(buffer, buffer.Length, sendIPEndPoint);
 
@@ -642,7 +636,6 @@ namespace D225
                     // must stay in step with the i * 400 offset into the byte image.
                     Start_Address += 400;
                 }
-                string hex = Tool.ToHexString1(list);
                 // The image is turned back into the struct only after every chunk has arrived. An
                 // exception part way through leaves the previous SysInfo untouched.
                 SysInfo = (Form_Data.SysInfo)Tool.ByteToStruct(list, SysInfo.GetType());
@@ -708,7 +701,6 @@ namespace D225
                 // The whole struct is serialised once. Each chunk then slices bytes [i * 400, i *
                 // 400 + DataLen) out of it.
                 buffer1 = Tool.StructToBytes(SysInfo, 0);
-                string hexString = Tool.byteToHexStr(buffer1);
                 for (int i = 0; i < SendNumber; i++)
                 {
                     StringBuilder.Clear();
@@ -733,7 +725,7 @@ namespace D225
                     byte[] buffer = new byte[listData_Original.Count];
                     for (int j = 0; j < listData_Original.Count; j++)
                     {
-                        buffer[j] = Convert.ToByte(listData_Original[j].ToString(), 16);
+                        buffer[j] = Convert.ToByte(listData_Original[j], 16);
                     }
                     for (int j = 0; j < buffer.Length; j++)
                     {
@@ -784,7 +776,6 @@ namespace D225
         {
             try
             {
-                List<byte> receiveByteArray_List = new List<byte>();
                 // Its own buffer, as a read and a write can run at once.
                 StringBuilder StringBuilder = new StringBuilder();
                 using UdpClient reveiveUdp = new UdpClient();
@@ -823,7 +814,7 @@ namespace D225
                     byte[] buffer = new byte[listData_Original.Count];
                     for (int j = 0; j < listData_Original.Count; j++)
                     {
-                        buffer[j] = Convert.ToByte(listData_Original[j].ToString(), 16);
+                        buffer[j] = Convert.ToByte(listData_Original[j], 16);
                     }
                     reveiveUdp.Send(buffer, buffer.Length, sendIPEndPoint);
 
@@ -847,7 +838,6 @@ namespace D225
                     System.Array.Clear(receiveByteArray1, 0, receiveByteArray1.Length);
                     Start_Address += 400;
                 }
-                string hex = Tool.ToHexString1(list);
                 SysInfo = (Form_Data.SysInfo)Tool.ByteToStruct(list, SysInfo.GetType());
                 Read_Display();
                 // The return value is not checked here. Values read back from the device are
@@ -859,7 +849,6 @@ namespace D225
                 Start_Address = 0x1000;
                 DataLen = 400;
                 buffer1 = Tool.StructToBytes(SysInfo, 0);
-                string hexString = Tool.byteToHexStr(buffer1);
                 for (int i = 0; i < SendNumber; i++)
                 {
                     StringBuilder.Clear();
@@ -883,7 +872,7 @@ namespace D225
                     byte[] buffer = new byte[listData_Original.Count];
                     for (int j = 0; j < listData_Original.Count; j++)
                     {
-                        buffer[j] = Convert.ToByte(listData_Original[j].ToString(), 16);
+                        buffer[j] = Convert.ToByte(listData_Original[j], 16);
                     }
                     for (int j = 0; j < buffer.Length; j++)
                     {
@@ -1163,7 +1152,7 @@ namespace D225
             }
             if (length == 1)
             {
-                strResult = Tool.ToHexString2(Datalist);
+                strResult = Tool.ToHexString(Datalist);
                 style = 1;
             }
             else
@@ -1297,7 +1286,7 @@ namespace D225
                 int Buff = ASCLL_HEX_RegistrationPack.SelectedIndex;
                 if (Buff == 1)
                 {
-                    textBox_RegistrationPack.Text = Tool.AsciiToHexstr(textBox_RegistrationPack.Text.ToString());
+                    textBox_RegistrationPack.Text = Tool.AsciiToHexstr(textBox_RegistrationPack.Text);
                 }
                 else
                 {
@@ -1321,7 +1310,7 @@ namespace D225
                 int Buff = ASCLL_HEX_RegisterResponsePack.SelectedIndex;
                 if (Buff == 1)
                 {
-                    textBox_RegisterResponsePack.Text = Tool.AsciiToHexstr(textBox_RegisterResponsePack.Text.ToString());
+                    textBox_RegisterResponsePack.Text = Tool.AsciiToHexstr(textBox_RegisterResponsePack.Text);
                 }
                 else
                 {
@@ -1356,7 +1345,7 @@ namespace D225
                 int Buff = ASCLL_HEX_HeartBeat.SelectedIndex;
                 if (Buff == 1)
                 {
-                    textBox_HeartBeat.Text = Tool.AsciiToHexstr(textBox_HeartBeat.Text.ToString());
+                    textBox_HeartBeat.Text = Tool.AsciiToHexstr(textBox_HeartBeat.Text);
                 }
                 else
                 {
@@ -1380,7 +1369,7 @@ namespace D225
                 int Buff = ASCLL_HEX_HeartbeatResponsePackage.SelectedIndex;
                 if (Buff == 1)
                 {
-                    textBox_HeartbeatResponsePackage.Text = Tool.AsciiToHexstr(textBox_HeartbeatResponsePackage.Text.ToString());
+                    textBox_HeartbeatResponsePackage.Text = Tool.AsciiToHexstr(textBox_HeartbeatResponsePackage.Text);
                 }
                 else
                 {
@@ -1694,8 +1683,6 @@ namespace D225
                 // then runs with the new-language text.
                 comboBox_ServerProtocol.SelectedIndex = serverProtocol_Index;
 
-                string[] netMode = { "Ethernet ", "4G" };
-
                 label24.Text = "(MAX60)";
                 label15.Text = "(MAX60)";
                 label18.Text = "(MAX60)";
@@ -1774,8 +1761,6 @@ namespace D225
                 comboBox_ServerProtocol.Items.Clear();
                 comboBox_ServerProtocol.Items.AddRange(serverProtocol);
                 comboBox_ServerProtocol.SelectedIndex = serverProtocol_Index;
-
-                string[] netMode = { "网口 ", "4G" };
 
                 label24.Text = "(最多60字节)";
                 label15.Text = "(最多60字节)";

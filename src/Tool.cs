@@ -20,22 +20,9 @@ namespace D225
         }
 
         /// <summary>
-        /// Bytes as upper-case hex text without spaces, for example "3132".
-        /// </summary>
-        public static string ToHexString1(byte[] bytes)
-        {
-            return ToHexString2(bytes).Replace(" ", "");
-        }
-
-        public static string byteToHexStr(byte[] bytes)
-        {
-            return ToHexString1(bytes);
-        }
-
-        /// <summary>
         /// Bytes as spaced upper-case hex, for example "31 32".
         /// </summary>
-        public static string ToHexString2(byte[] bytes)
+        public static string ToHexString(byte[] bytes)
         {
             return BitConverter.ToString(bytes).Replace("-", " ");
         }
@@ -140,7 +127,7 @@ namespace D225
         /// </summary>
         public static string AsciiToHexstr(string text)
         {
-            return ToHexString2(Encoding.UTF8.GetBytes(text));
+            return ToHexString(Encoding.UTF8.GetBytes(text));
         }
 
         public static string HexstrToAscii(string hex, Encoding encoding)
