@@ -108,7 +108,7 @@ namespace D225
             using UdpClient reveiveUdp = new UdpClient();
             reveiveUdp.Client.ReceiveTimeout = 3000;
             // 实例化发送端网络地址
-            IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), 9426);
+            IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), Form_Data.Network_Port);
             IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);
             byte[] buffer = new byte[] { 0x23, 0x06, 0x00, 0x03, 0x00, 0x01, 0x00, 0x2A, };
             reveiveUdp.Send(buffer, buffer.Length, sendIPEndPoint);
@@ -161,7 +161,7 @@ namespace D225
             using UdpClient reveiveUdp = new UdpClient();
             reveiveUdp.Client.ReceiveTimeout = 3000;
             // 实例化发送端网络地址
-            IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(ConfigurationManager.AppSettings["DiscoveryAddress"]), 9426);
+            IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(ConfigurationManager.AppSettings["DiscoveryAddress"]), Form_Data.Network_Port);
             IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);
             //UDP的特征码
             byte[] buffer = new byte[] { 0x23, 0x06, 0x00, 0x00, 0x01, 0x90, 0x00, 0x00, 0x2A };
@@ -564,7 +564,7 @@ namespace D225
                 // An unanswered request throws after 3 seconds and the transfer fails.
                 reveiveUdp.Client.ReceiveTimeout = 3000;
                 // 实例化发送端网络地址
-                IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), 9426);
+                IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), Form_Data.Network_Port);
                 IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);
 
                 int SysInfo_Size = Marshal.SizeOf(typeof(Form_Data.SysInfo));
@@ -572,9 +572,9 @@ namespace D225
                 // Chunk count is Size / 400 + 1. For a 1000-byte struct that gives 3 requests of
                 // 400, 400 and 200 bytes. For an exact multiple such as 800, the last request asks
                 // for 0 bytes.
-                int SendNumber = SysInfo_Size / 400 + 1;
+                int SendNumber = SysInfo_Size / Form_Data.MAX_Read_Data + 1;
                 int Start_Address = 0x1000;
-                int DataLen = 400;
+                int DataLen = Form_Data.MAX_Read_Data;
                 string strResult = "";
                 byte[] list = new byte[SysInfo_Size];
                 for (int i = 0; i < SendNumber; i++)
@@ -585,7 +585,7 @@ namespace D225
                     {
                         // The last chunk carries the remainder. For 1000 bytes: 1000 - 2 * 400 =
                         // 200.
-                        DataLen = SysInfo_Size - (SysInfo_Size / 400) * 400;
+                        DataLen = SysInfo_Size - (SysInfo_Size / Form_Data.MAX_Read_Data) * Form_Data.MAX_Read_Data;
                     }
                     // Request layout as built here: 0x23, command 0x03, 2-byte big-endian start
                     // address, 2-byte big-endian length, two zero bytes, then 0x2A. For example,
@@ -621,7 +621,7 @@ namespace D225
                         // chunk 1 fills bytes 400 to 799.
                         for (int j = 6; j < receiveByteArray1.Length - 1 && j - 6 < DataLen; j++)
                         {
-                            list[j - 6 + (i * 400)] = receiveByteArray1[j];
+                            list[j - 6 + (i * Form_Data.MAX_Read_Data)] = receiveByteArray1[j];
                         }
                         for (int j = 0; j < receiveByteArray1.Length; j++)
                         {
@@ -634,7 +634,7 @@ namespace D225
                     System.Array.Clear(receiveByteArray1, 0, receiveByteArray1.Length);
                     // Addresses advance by the chunk size: 0x1000, 0x1190, 0x1320, and so on. They
                     // must stay in step with the i * 400 offset into the byte image.
-                    Start_Address += 400;
+                    Start_Address += Form_Data.MAX_Read_Data;
                 }
                 // The image is turned back into the struct only after every chunk has arrived. An
                 // exception part way through leaves the previous SysInfo untouched.
@@ -688,16 +688,16 @@ namespace D225
                 // An unanswered request throws after 3 seconds and the transfer fails.
                 reveiveUdp.Client.ReceiveTimeout = 3000;
                 // 实例化发送端网络地址
-                IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), 9426);
+                IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), Form_Data.Network_Port);
                 IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);
                 //计算结构体大小
                 int SysInfo_Size = Marshal.SizeOf(typeof(Form_Data.SysInfo));
                 byte[] buffer1 = new byte[SysInfo_Size];
 
 
-                int SendNumber = SysInfo_Size / 400 + 1;
+                int SendNumber = SysInfo_Size / Form_Data.MAX_Read_Data + 1;
                 int Start_Address = 0x1000;
-                int DataLen = 400;
+                int DataLen = Form_Data.MAX_Read_Data;
                 // The whole struct is serialised once. Each chunk then slices bytes [i * 400, i *
                 // 400 + DataLen) out of it.
                 buffer1 = Tool.StructToBytes(SysInfo, 0);
@@ -707,7 +707,7 @@ namespace D225
                     List<string> listData_Original = new List<string>();
                     if (i == SendNumber - 1)
                     {
-                        DataLen = SysInfo_Size - (SysInfo_Size / 400) * 400;
+                        DataLen = SysInfo_Size - (SysInfo_Size / Form_Data.MAX_Read_Data) * Form_Data.MAX_Read_Data;
                     }
                     listData_Original.Add("23");
                     // Command 0x10 carries DataLen payload bytes between the 6-byte prefix and the
@@ -719,7 +719,7 @@ namespace D225
                     listData_Original.Add(DataLen.ToString("X4").Substring(2, 2));
                     for (int j = 0; j < DataLen; j++)
                     {
-                        listData_Original.Add(buffer1[j + i * 400].ToString("X2"));
+                        listData_Original.Add(buffer1[j + i * Form_Data.MAX_Read_Data].ToString("X2"));
                     }
                     listData_Original.Add("2A");
                     byte[] buffer = new byte[listData_Original.Count];
@@ -744,7 +744,7 @@ namespace D225
                             StringBuilder.Append(receiveByteArray1[j].ToString("X2") + " ");
                         }
                     }
-                    Start_Address += 400;
+                    Start_Address += Form_Data.MAX_Read_Data;
                 }
                 if (Form_Data.English_Chinese)
                 {
@@ -782,15 +782,15 @@ namespace D225
                 // An unanswered request throws after 3 seconds and the transfer fails.
                 reveiveUdp.Client.ReceiveTimeout = 3000;
                 // 实例化发送端网络地址
-                IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), 9426);
+                IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), Form_Data.Network_Port);
                 IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);
 
                 int SysInfo_Size = Marshal.SizeOf(typeof(Form_Data.SysInfo));
-                int SendNumber = SysInfo_Size / 400 + 1;
+                int SendNumber = SysInfo_Size / Form_Data.MAX_Read_Data + 1;
                 // Starts at 0, not 0x1000. This loop reads a different area from the one Data_Read
                 // reads.
                 int Start_Address = 0;
-                int DataLen = 400;
+                int DataLen = Form_Data.MAX_Read_Data;
                 string strResult = "";
                 byte[] list = new byte[SysInfo_Size];
 
@@ -799,7 +799,7 @@ namespace D225
                     StringBuilder.Clear();
                     if (i == SendNumber - 1)
                     {
-                        DataLen = SysInfo_Size - (SysInfo_Size / 400) * 400;
+                        DataLen = SysInfo_Size - (SysInfo_Size / Form_Data.MAX_Read_Data) * Form_Data.MAX_Read_Data;
                     }
                     List<string> listData_Original = new List<string>();
                     listData_Original.Add("23");
@@ -827,7 +827,7 @@ namespace D225
                     {
                         for (int j = 6; j < receiveByteArray1.Length - 1 && j - 6 < DataLen; j++)
                         {
-                            list[j - 6 + (i * 400)] = receiveByteArray1[j];
+                            list[j - 6 + (i * Form_Data.MAX_Read_Data)] = receiveByteArray1[j];
                         }
                         for (int j = 0; j < receiveByteArray1.Length; j++)
                         {
@@ -836,7 +836,7 @@ namespace D225
                     }
                     strResult += StringBuilder.ToString().Replace(" ", "").Substring(12, DataLen);
                     System.Array.Clear(receiveByteArray1, 0, receiveByteArray1.Length);
-                    Start_Address += 400;
+                    Start_Address += Form_Data.MAX_Read_Data;
                 }
                 SysInfo = (Form_Data.SysInfo)Tool.ByteToStruct(list, SysInfo.GetType());
                 Read_Display();
@@ -847,7 +847,7 @@ namespace D225
                 // Address and length are reset because the read loop above left them at the last
                 // chunk's values.
                 Start_Address = 0x1000;
-                DataLen = 400;
+                DataLen = Form_Data.MAX_Read_Data;
                 buffer1 = Tool.StructToBytes(SysInfo, 0);
                 for (int i = 0; i < SendNumber; i++)
                 {
@@ -855,7 +855,7 @@ namespace D225
                     List<string> listData_Original = new List<string>();
                     if (i == SendNumber - 1)
                     {
-                        DataLen = SysInfo_Size - (SysInfo_Size / 400) * 400;
+                        DataLen = SysInfo_Size - (SysInfo_Size / Form_Data.MAX_Read_Data) * Form_Data.MAX_Read_Data;
                     }
 
                     listData_Original.Add("23");
@@ -866,7 +866,7 @@ namespace D225
                     listData_Original.Add(DataLen.ToString("X4").Substring(2, 2));
                     for (int j = 0; j < DataLen; j++)
                     {
-                        listData_Original.Add(buffer1[j + i * 400].ToString("X2"));
+                        listData_Original.Add(buffer1[j + i * Form_Data.MAX_Read_Data].ToString("X2"));
                     }
                     listData_Original.Add("2A");
                     byte[] buffer = new byte[listData_Original.Count];
@@ -890,7 +890,7 @@ namespace D225
                         }
                     }
 
-                    Start_Address += 400;
+                    Start_Address += Form_Data.MAX_Read_Data;
                 }
                 if (Form_Data.English_Chinese)
                 {
@@ -931,7 +931,7 @@ namespace D225
 
             // Each iteration selects a port in comboBox_SP and then writes that port's values.
             // Ending with uartChannel selected leaves the device's active port on screen.
-            for (int i = 0; i < 2; i++)
+            for (int i = 0; i < Form_Data.MAX_UART_NUM; i++)
             {
                 comboBox_SP.SelectedIndex = i;
                 comboBox_Baud.Text = SysInfo.uart[i].baud.ToString();
@@ -1096,7 +1096,7 @@ namespace D225
             // subtracts the 1 again.
             SysInfo.proto.southProto = (byte)(comboBox_EA.SelectedIndex + 1);
 
-            SysInfo.server.serverIpOrDomain = Tool.GetFixLengthChar(textBox_IP_DomainName.Text, 40);
+            SysInfo.server.serverIpOrDomain = Tool.GetFixLengthChar(textBox_IP_DomainName.Text, Form_Data.MAX_IP_LEN);
             if (textBox_PortNumber.Text != "")
             {
                 SysInfo.server.serverPort = Convert.ToUInt16(textBox_PortNumber.Text.Trim());
@@ -1121,20 +1121,20 @@ namespace D225
             string strResult = string.Empty;
             //ASCLL还是HEX
             byte length = 0;
-            byte[] novaland = new byte[60];
+            byte[] novaland = new byte[Form_Data.MAX_PACK_LEN];
 
             int len = 0;
-            for (int i = 0; i < 62; i++)
+            for (int i = 0; i < Form_Data.MAX_PACK_LEN + 2; i++)
             {
-                if (i < 60)
+                if (i < Form_Data.MAX_PACK_LEN)
                 {
                     novaland[i] = strText[i];
                 }
-                if (i == 61)
+                if (i == Form_Data.MAX_PACK_LEN + 1)
                 {
                     length = strText[i];
                 }
-                if (i == 60)
+                if (i == Form_Data.MAX_PACK_LEN)
                 {
                     len = Convert.ToInt32(strText[i]);
                 }
@@ -1169,24 +1169,24 @@ namespace D225
         /// </summary>
         private byte[] SetCommand(int style, string strText)
         {
-            byte[] strbyte = new byte[62];
+            byte[] strbyte = new byte[Form_Data.MAX_PACK_LEN + 2];
             if (style == 1)
             {
                 strText = strText.Replace(" ", "");
                 strText = Tool.GetFixLengStringForByte(strText);
-                strbyte = Tool.GetFixLengthByte16(strText, 62);
+                strbyte = Tool.GetFixLengthByte16(strText, Form_Data.MAX_PACK_LEN + 2);
                 // In hex mode the stored length is half the digit count, as two digits make one
                 // byte.
-                strbyte[60] = Convert.ToByte(strText.Length / 2);
-                strbyte[61] = 1;
+                strbyte[Form_Data.MAX_PACK_LEN] = Convert.ToByte(strText.Length / 2);
+                strbyte[Form_Data.MAX_PACK_LEN + 1] = 1;
             }
             else
             {
-                strbyte = Tool.GetFixLengthByte(strText, 62);
+                strbyte = Tool.GetFixLengthByte(strText, Form_Data.MAX_PACK_LEN + 2);
                 // In text mode the length is the character count, so Convert.ToByte throws above
                 // 255 characters.
-                strbyte[60] = Convert.ToByte(strText.Length);
-                strbyte[61] = 0;
+                strbyte[Form_Data.MAX_PACK_LEN] = Convert.ToByte(strText.Length);
+                strbyte[Form_Data.MAX_PACK_LEN + 1] = 0;
             }
             return strbyte;
         }

@@ -55,7 +55,7 @@ namespace D225.Projec_Form
             UdpClient reveiveUdp = new UdpClient();
             reveiveUdp.Client.ReceiveTimeout = 3000;
             // 实例化发送端网络地址
-            IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), 9426);
+            IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), Form_Data.Network_Port);
             IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);
             List<byte> buffer = new List<byte> { 0x23, function, 0x00, 0x00, 0x00, (byte)data.Length };
             buffer.AddRange(data);
