@@ -33,7 +33,7 @@ namespace D225
         int RowIndex = 0;
         StringBuilder StringBuilder = new StringBuilder();
         bool zh = true;
-        bool TCP = true;
+        bool TakeDefault = true;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -105,23 +105,23 @@ namespace D225
                 }
                 return;
             }
-            using UdpClient reveiveUdp = new UdpClient();
-            reveiveUdp.Client.ReceiveTimeout = 3000;
+            using UdpClient receiveUdp = new UdpClient();
+            receiveUdp.Client.ReceiveTimeout = 3000;
             // 实例化发送端网络地址
             IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), Form_Data.Network_Port);
             IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);
             byte[] buffer = new byte[] { 0x23, 0x06, 0x00, 0x03, 0x00, 0x01, 0x00, 0x2A, };
-            reveiveUdp.Send(buffer, buffer.Length, sendIPEndPoint);
-            byte[] receiveByteArray1;
+            receiveUdp.Send(buffer, buffer.Length, sendIPEndPoint);
+            byte[] receiveByteArray;
             try
             {
-                receiveByteArray1 = reveiveUdp.Receive(ref receiveIPEndPoint);
+                receiveByteArray = receiveUdp.Receive(ref receiveIPEndPoint);
             }
             catch (SocketException)
             {
-                receiveByteArray1 = new byte[0];
+                receiveByteArray = new byte[0];
             }
-            if (receiveByteArray1.Length > 3)
+            if (receiveByteArray.Length > 3)
             {
                 if (Form_Data.English_Chinese)
                 {
@@ -158,8 +158,8 @@ namespace D225
         /// </summary>
         private void ReceiveUDP()
         {
-            using UdpClient reveiveUdp = new UdpClient();
-            reveiveUdp.Client.ReceiveTimeout = 3000;
+            using UdpClient receiveUdp = new UdpClient();
+            receiveUdp.Client.ReceiveTimeout = 3000;
             // 实例化发送端网络地址
             IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(ConfigurationManager.AppSettings["DiscoveryAddress"]), Form_Data.Network_Port);
             IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);
@@ -168,7 +168,7 @@ namespace D225
             // The one-second pause comes before the send, so the grid is not cleared until the
             // button handler has returned.
             Thread.Sleep(1000);
-            reveiveUdp.Send(buffer, buffer.Length, sendIPEndPoint);
+            receiveUdp.Send(buffer, buffer.Length, sendIPEndPoint);
 
             //清空行
             dataGridView_Display.Rows.Clear();
@@ -179,30 +179,30 @@ namespace D225
                 for (int i = 0; i < 10; i++)
                 {
                     builder_Accept.Clear();
-                    byte[] receiveByteArray1;
+                    byte[] receiveByteArray;
                     try
                     {
-                        receiveByteArray1 = reveiveUdp.Receive(ref receiveIPEndPoint);
+                        receiveByteArray = receiveUdp.Receive(ref receiveIPEndPoint);
                     }
                     catch (SocketException)
                     {
                         return;
                     }
-                    if (receiveByteArray1 == null)
+                    if (receiveByteArray == null)
                     {
                         return;
                     }
                     // A usable reply needs 6 leading bytes plus three 16-byte fields, which is 54
                     // bytes. Shorter datagrams are skipped.
-                    if (receiveByteArray1.Length < 6 + 3 * 16)
+                    if (receiveByteArray.Length < 6 + 3 * 16)
                     {
                         continue;
                     }
-                    if (receiveByteArray1.Length != 0)
+                    if (receiveByteArray.Length != 0)
                     {
-                        for (int j = 0; j < receiveByteArray1.Length; j++)
+                        for (int j = 0; j < receiveByteArray.Length; j++)
                         {
-                            builder_Accept.Append(receiveByteArray1[j].ToString("X2") + " ");
+                            builder_Accept.Append(receiveByteArray[j].ToString("X2") + " ");
                         }
                     }
                     string strResult = builder_Accept.ToString();
@@ -215,9 +215,9 @@ namespace D225
                     {
                         // Splitting on '\0' keeps the text before the first NUL, which drops the
                         // zero padding of the fixed-length field.
-                        string[] strResult1 = Tool.HexStringToASCII(strResult.Substring(l, 48)).Split(new char[1]);
-                        dataGridView_Display.Rows[dataGridView_Display.RowCount - 1].Cells[1 + k].Value = strResult1[0];
-                        System.Array.Clear(strResult1, 0, strResult1.Length);
+                        string[] strFields = Tool.HexStringToASCII(strResult.Substring(l, 48)).Split(new char[1]);
+                        dataGridView_Display.Rows[dataGridView_Display.RowCount - 1].Cells[1 + k].Value = strFields[0];
+                        System.Array.Clear(strFields, 0, strFields.Length);
                     }
                 }
                 thread.Abort();
@@ -480,7 +480,7 @@ namespace D225
             thread_Read.IsBackground = true;
             thread_Read.Start();
             button_Read.Enabled = true;
-            TCP = false;
+            TakeDefault = false;
 
         }
 
@@ -509,7 +509,7 @@ namespace D225
             thread_Write.IsBackground = true;
             thread_Write.Start();
             button_Write.Enabled = true;
-            TCP = true;
+            TakeDefault = true;
         }
 
         private void button_FactoryReset_Click(object sender, EventArgs e)
@@ -560,9 +560,9 @@ namespace D225
             {
                 // Its own buffer, as a read and a write can run at once.
                 StringBuilder StringBuilder = new StringBuilder();
-                using UdpClient reveiveUdp = new UdpClient();
+                using UdpClient receiveUdp = new UdpClient();
                 // An unanswered request throws after 3 seconds and the transfer fails.
-                reveiveUdp.Client.ReceiveTimeout = 3000;
+                receiveUdp.Client.ReceiveTimeout = 3000;
                 // 实例化发送端网络地址
                 IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), Form_Data.Network_Port);
                 IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);
@@ -605,33 +605,33 @@ namespace D225
                     {
                         buffer[j] = Convert.ToByte(listData_Original[j], 16);
                     }
-                    reveiveUdp.Send(buffer, buffer.Length, sendIPEndPoint);
+                    receiveUdp.Send(buffer, buffer.Length, sendIPEndPoint);
 
-                    byte[] receiveByteArray1;
+                    byte[] receiveByteArray;
                     // Datagrams from any host other than the selected device are discarded, so a
                     // late broadcast reply cannot be taken for this chunk.
                     do
                     {
-                        receiveByteArray1 = reveiveUdp.Receive(ref receiveIPEndPoint);
+                        receiveByteArray = receiveUdp.Receive(ref receiveIPEndPoint);
                     } while (!receiveIPEndPoint.Address.Equals(sendIPEndPoint.Address));
-                    if (receiveByteArray1.Length != 0)
+                    if (receiveByteArray.Length != 0)
                     {
                         // Payload starts at byte 6 and the reply's last byte is excluded. At most
                         // DataLen bytes are copied, into offset i * 400 of the struct image, so
                         // chunk 1 fills bytes 400 to 799.
-                        for (int j = 6; j < receiveByteArray1.Length - 1 && j - 6 < DataLen; j++)
+                        for (int j = 6; j < receiveByteArray.Length - 1 && j - 6 < DataLen; j++)
                         {
-                            list[j - 6 + (i * Form_Data.MAX_Read_Data)] = receiveByteArray1[j];
+                            list[j - 6 + (i * Form_Data.MAX_Read_Data)] = receiveByteArray[j];
                         }
-                        for (int j = 0; j < receiveByteArray1.Length; j++)
+                        for (int j = 0; j < receiveByteArray.Length; j++)
                         {
-                            StringBuilder.Append(receiveByteArray1[j].ToString("X2") + " ");
+                            StringBuilder.Append(receiveByteArray[j].ToString("X2") + " ");
                         }
                     }
                     // The hex string has no spaces here, so skipping 12 characters skips the 6
                     // leading bytes. DataLen characters are then taken.
                     strResult += StringBuilder.ToString().Replace(" ", "").Substring(12, DataLen);
-                    System.Array.Clear(receiveByteArray1, 0, receiveByteArray1.Length);
+                    System.Array.Clear(receiveByteArray, 0, receiveByteArray.Length);
                     // Addresses advance by the chunk size: 0x1000, 0x1190, 0x1320, and so on. They
                     // must stay in step with the i * 400 offset into the byte image.
                     Start_Address += Form_Data.MAX_Read_Data;
@@ -640,13 +640,13 @@ namespace D225
                 // exception part way through leaves the previous SysInfo untouched.
                 SysInfo = (Form_Data.SysInfo)Tool.ByteToStruct(list, SysInfo.GetType());
                 Read_Display();
-                // TCP is false straight after a write. Only a read that follows a write, or the
-                // first read, captures the protocol shown now as Default. CanMake uses Default to
-                // decide whether to restore the device's stored server fields.
-                if (TCP)
+                // TakeDefault is true at start and after a save, and a read button click clears it.
+                // Only a read while it is set captures the protocol shown now as Default. CanMake
+                // uses Default to decide whether to restore the device's stored server fields.
+                if (TakeDefault)
                 {
                     Default = comboBox_ServerProtocol.Text;
-                    TCP = false;
+                    TakeDefault = false;
                 }
 
                 if (Form_Data.English_Chinese)
@@ -684,15 +684,15 @@ namespace D225
 
                 // Its own buffer, as a read and a write can run at once.
                 StringBuilder StringBuilder = new StringBuilder();
-                using UdpClient reveiveUdp = new UdpClient();
+                using UdpClient receiveUdp = new UdpClient();
                 // An unanswered request throws after 3 seconds and the transfer fails.
-                reveiveUdp.Client.ReceiveTimeout = 3000;
+                receiveUdp.Client.ReceiveTimeout = 3000;
                 // 实例化发送端网络地址
                 IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), Form_Data.Network_Port);
                 IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);
                 //计算结构体大小
                 int SysInfo_Size = Marshal.SizeOf(typeof(Form_Data.SysInfo));
-                byte[] buffer1 = new byte[SysInfo_Size];
+                byte[] SysInfo_Bytes = new byte[SysInfo_Size];
 
 
                 int SendNumber = SysInfo_Size / Form_Data.MAX_Read_Data + 1;
@@ -700,7 +700,7 @@ namespace D225
                 int DataLen = Form_Data.MAX_Read_Data;
                 // The whole struct is serialised once. Each chunk then slices bytes [i * 400, i *
                 // 400 + DataLen) out of it.
-                buffer1 = Tool.StructToBytes(SysInfo, 0);
+                SysInfo_Bytes = Tool.StructToBytes(SysInfo, 0);
                 for (int i = 0; i < SendNumber; i++)
                 {
                     StringBuilder.Clear();
@@ -719,7 +719,7 @@ namespace D225
                     listData_Original.Add(DataLen.ToString("X4").Substring(2, 2));
                     for (int j = 0; j < DataLen; j++)
                     {
-                        listData_Original.Add(buffer1[j + i * Form_Data.MAX_Read_Data].ToString("X2"));
+                        listData_Original.Add(SysInfo_Bytes[j + i * Form_Data.MAX_Read_Data].ToString("X2"));
                     }
                     listData_Original.Add("2A");
                     byte[] buffer = new byte[listData_Original.Count];
@@ -732,16 +732,16 @@ namespace D225
                         StringBuilder.Append(buffer[j].ToString("X2") + " ");
                     }
                     StringBuilder.Clear();
-                    reveiveUdp.Send(buffer, buffer.Length, sendIPEndPoint);
+                    receiveUdp.Send(buffer, buffer.Length, sendIPEndPoint);
                     // Each chunk waits for one reply before the next is sent, which keeps chunks
                     // in order at the device.
-                    byte[] receiveByteArray1 = reveiveUdp.Receive(ref receiveIPEndPoint);
-                    if (receiveByteArray1.Length != 0)
+                    byte[] receiveByteArray = receiveUdp.Receive(ref receiveIPEndPoint);
+                    if (receiveByteArray.Length != 0)
                     {
 
-                        for (int j = 0; j < receiveByteArray1.Length; j++)
+                        for (int j = 0; j < receiveByteArray.Length; j++)
                         {
-                            StringBuilder.Append(receiveByteArray1[j].ToString("X2") + " ");
+                            StringBuilder.Append(receiveByteArray[j].ToString("X2") + " ");
                         }
                     }
                     Start_Address += Form_Data.MAX_Read_Data;
@@ -778,9 +778,9 @@ namespace D225
             {
                 // Its own buffer, as a read and a write can run at once.
                 StringBuilder StringBuilder = new StringBuilder();
-                using UdpClient reveiveUdp = new UdpClient();
+                using UdpClient receiveUdp = new UdpClient();
                 // An unanswered request throws after 3 seconds and the transfer fails.
-                reveiveUdp.Client.ReceiveTimeout = 3000;
+                receiveUdp.Client.ReceiveTimeout = 3000;
                 // 实例化发送端网络地址
                 IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), Form_Data.Network_Port);
                 IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);
@@ -816,26 +816,26 @@ namespace D225
                     {
                         buffer[j] = Convert.ToByte(listData_Original[j], 16);
                     }
-                    reveiveUdp.Send(buffer, buffer.Length, sendIPEndPoint);
+                    receiveUdp.Send(buffer, buffer.Length, sendIPEndPoint);
 
-                    byte[] receiveByteArray1;
+                    byte[] receiveByteArray;
                     do
                     {
-                        receiveByteArray1 = reveiveUdp.Receive(ref receiveIPEndPoint);
+                        receiveByteArray = receiveUdp.Receive(ref receiveIPEndPoint);
                     } while (!receiveIPEndPoint.Address.Equals(sendIPEndPoint.Address));
-                    if (receiveByteArray1.Length != 0)
+                    if (receiveByteArray.Length != 0)
                     {
-                        for (int j = 6; j < receiveByteArray1.Length - 1 && j - 6 < DataLen; j++)
+                        for (int j = 6; j < receiveByteArray.Length - 1 && j - 6 < DataLen; j++)
                         {
-                            list[j - 6 + (i * Form_Data.MAX_Read_Data)] = receiveByteArray1[j];
+                            list[j - 6 + (i * Form_Data.MAX_Read_Data)] = receiveByteArray[j];
                         }
-                        for (int j = 0; j < receiveByteArray1.Length; j++)
+                        for (int j = 0; j < receiveByteArray.Length; j++)
                         {
-                            StringBuilder.Append(receiveByteArray1[j].ToString("X2") + " ");
+                            StringBuilder.Append(receiveByteArray[j].ToString("X2") + " ");
                         }
                     }
                     strResult += StringBuilder.ToString().Replace(" ", "").Substring(12, DataLen);
-                    System.Array.Clear(receiveByteArray1, 0, receiveByteArray1.Length);
+                    System.Array.Clear(receiveByteArray, 0, receiveByteArray.Length);
                     Start_Address += Form_Data.MAX_Read_Data;
                 }
                 SysInfo = (Form_Data.SysInfo)Tool.ByteToStruct(list, SysInfo.GetType());
@@ -843,12 +843,12 @@ namespace D225
                 // The return value is not checked here. Values read back from the device are
                 // written even if a field fails validation.
                 Write_Display();
-                byte[] buffer1 = new byte[SysInfo_Size];
+                byte[] SysInfo_Bytes = new byte[SysInfo_Size];
                 // Address and length are reset because the read loop above left them at the last
                 // chunk's values.
                 Start_Address = 0x1000;
                 DataLen = Form_Data.MAX_Read_Data;
-                buffer1 = Tool.StructToBytes(SysInfo, 0);
+                SysInfo_Bytes = Tool.StructToBytes(SysInfo, 0);
                 for (int i = 0; i < SendNumber; i++)
                 {
                     StringBuilder.Clear();
@@ -866,7 +866,7 @@ namespace D225
                     listData_Original.Add(DataLen.ToString("X4").Substring(2, 2));
                     for (int j = 0; j < DataLen; j++)
                     {
-                        listData_Original.Add(buffer1[j + i * Form_Data.MAX_Read_Data].ToString("X2"));
+                        listData_Original.Add(SysInfo_Bytes[j + i * Form_Data.MAX_Read_Data].ToString("X2"));
                     }
                     listData_Original.Add("2A");
                     byte[] buffer = new byte[listData_Original.Count];
@@ -879,14 +879,14 @@ namespace D225
                         StringBuilder.Append(buffer[j].ToString("X2") + " ");
                     }
                     StringBuilder.Clear();
-                    reveiveUdp.Send(buffer, buffer.Length, sendIPEndPoint);
-                    byte[] receiveByteArray1 = reveiveUdp.Receive(ref receiveIPEndPoint);
-                    if (receiveByteArray1.Length != 0)
+                    receiveUdp.Send(buffer, buffer.Length, sendIPEndPoint);
+                    byte[] receiveByteArray = receiveUdp.Receive(ref receiveIPEndPoint);
+                    if (receiveByteArray.Length != 0)
                     {
 
-                        for (int j = 0; j < receiveByteArray1.Length; j++)
+                        for (int j = 0; j < receiveByteArray.Length; j++)
                         {
-                            StringBuilder.Append(receiveByteArray1[j].ToString("X2") + " ");
+                            StringBuilder.Append(receiveByteArray[j].ToString("X2") + " ");
                         }
                     }
 
@@ -1116,41 +1116,41 @@ namespace D225
         /// and byte 61 is the format: 1 means hex, anything else means text. The style
         /// out-parameter receives 1 or 0 for the format combo.
         /// </summary>
-        private string GetCommand(ref int style, byte[] strText)
+        private string GetCommand(ref int style, byte[] pack)
         {
             string strResult = string.Empty;
             //ASCLL还是HEX
-            byte length = 0;
-            byte[] novaland = new byte[Form_Data.MAX_PACK_LEN];
+            byte format = 0;
+            byte[] packData = new byte[Form_Data.MAX_PACK_LEN];
 
             int len = 0;
             for (int i = 0; i < Form_Data.MAX_PACK_LEN + 2; i++)
             {
                 if (i < Form_Data.MAX_PACK_LEN)
                 {
-                    novaland[i] = strText[i];
+                    packData[i] = pack[i];
                 }
                 if (i == Form_Data.MAX_PACK_LEN + 1)
                 {
-                    length = strText[i];
+                    format = pack[i];
                 }
                 if (i == Form_Data.MAX_PACK_LEN)
                 {
-                    len = Convert.ToInt32(strText[i]);
+                    len = Convert.ToInt32(pack[i]);
                 }
             }
             // A stored length above 60 is clamped to 60, so a corrupt length byte cannot index
             // past the data area.
-            if (len > novaland.Length)
+            if (len > packData.Length)
             {
-                len = novaland.Length;
+                len = packData.Length;
             }
             byte[] Datalist = new byte[len];
             for (int i = 0; i < len; i++)
             {
-                Datalist[i] = strText[i];
+                Datalist[i] = pack[i];
             }
-            if (length == 1)
+            if (format == 1)
             {
                 strResult = Tool.ToHexString(Datalist);
                 style = 1;
@@ -1283,8 +1283,8 @@ namespace D225
                 {
                     return;
                 }
-                int Buff = ASCLL_HEX_RegistrationPack.SelectedIndex;
-                if (Buff == 1)
+                int style = ASCLL_HEX_RegistrationPack.SelectedIndex;
+                if (style == 1)
                 {
                     textBox_RegistrationPack.Text = Tool.AsciiToHexstr(textBox_RegistrationPack.Text);
                 }
@@ -1307,8 +1307,8 @@ namespace D225
                 {
                     return;
                 }
-                int Buff = ASCLL_HEX_RegisterResponsePack.SelectedIndex;
-                if (Buff == 1)
+                int style = ASCLL_HEX_RegisterResponsePack.SelectedIndex;
+                if (style == 1)
                 {
                     textBox_RegisterResponsePack.Text = Tool.AsciiToHexstr(textBox_RegisterResponsePack.Text);
                 }
@@ -1342,8 +1342,8 @@ namespace D225
                 {
                     return ;
                 }
-                int Buff = ASCLL_HEX_HeartBeat.SelectedIndex;
-                if (Buff == 1)
+                int style = ASCLL_HEX_HeartBeat.SelectedIndex;
+                if (style == 1)
                 {
                     textBox_HeartBeat.Text = Tool.AsciiToHexstr(textBox_HeartBeat.Text);
                 }
@@ -1366,8 +1366,8 @@ namespace D225
                 {
                     return;
                 }
-                int Buff = ASCLL_HEX_HeartbeatResponsePackage.SelectedIndex;
-                if (Buff == 1)
+                int style = ASCLL_HEX_HeartbeatResponsePackage.SelectedIndex;
+                if (style == 1)
                 {
                     textBox_HeartbeatResponsePackage.Text = Tool.AsciiToHexstr(textBox_HeartbeatResponsePackage.Text);
                 }
@@ -1581,7 +1581,7 @@ namespace D225
         /// <summary>
         /// Digits and editing control keys only, for port and interval fields.
         /// </summary>
-        private void textBox1_KeyPress(object sender, KeyPressEventArgs e)
+        private void textBox_Digits_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (((e.KeyChar >= (char)48 && e.KeyChar <= (char)57)) || (e.KeyChar == (char)0x10) || e.KeyChar == (char)0x08 || (e.KeyChar == (char)0x03) || (e.KeyChar == (char)0x16) || e.KeyChar == (char)0x18)
             {
@@ -2465,7 +2465,7 @@ namespace D225
             this.textBox_HeartbeatInterval.Name = "textBox_HeartbeatInterval";
             this.textBox_HeartbeatInterval.Size = new System.Drawing.Size(69, 21);
             this.textBox_HeartbeatInterval.TabIndex = 26;
-            this.textBox_HeartbeatInterval.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox1_KeyPress);
+            this.textBox_HeartbeatInterval.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_Digits_KeyPress);
             // 
             // textBox_HeartbeatResponsePackage
             // 
@@ -2533,7 +2533,7 @@ namespace D225
             this.textBox_PortNumber.Name = "textBox_PortNumber";
             this.textBox_PortNumber.Size = new System.Drawing.Size(69, 21);
             this.textBox_PortNumber.TabIndex = 22;
-            this.textBox_PortNumber.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox1_KeyPress);
+            this.textBox_PortNumber.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_Digits_KeyPress);
             // 
             // textBox_IP_DomainName
             // 

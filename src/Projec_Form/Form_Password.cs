@@ -52,27 +52,27 @@ namespace D225.Projec_Form
         /// </summary>
         internal static bool Password_Send(byte function, byte[] data)
         {
-            UdpClient reveiveUdp = new UdpClient();
-            reveiveUdp.Client.ReceiveTimeout = 3000;
+            UdpClient receiveUdp = new UdpClient();
+            receiveUdp.Client.ReceiveTimeout = 3000;
             // 实例化发送端网络地址
             IPEndPoint sendIPEndPoint = new IPEndPoint(IPAddress.Parse(Form_Data.iPEndPoint_Address), Form_Data.Network_Port);
             IPEndPoint receiveIPEndPoint = new IPEndPoint(IPAddress.Any, 0);
             List<byte> buffer = new List<byte> { 0x23, function, 0x00, 0x00, 0x00, (byte)data.Length };
             buffer.AddRange(data);
             buffer.Add(0x2A);
-            reveiveUdp.Send(buffer.ToArray(), buffer.Count, sendIPEndPoint);
-            byte[] receiveByteArray1;
+            receiveUdp.Send(buffer.ToArray(), buffer.Count, sendIPEndPoint);
+            byte[] receiveByteArray;
             try
             {
-                receiveByteArray1 = reveiveUdp.Receive(ref receiveIPEndPoint);
+                receiveByteArray = receiveUdp.Receive(ref receiveIPEndPoint);
             }
             catch (SocketException)
             {
                 // No reply within 3 seconds: the password counts as not accepted.
-                receiveByteArray1 = new byte[0];
+                receiveByteArray = new byte[0];
             }
-            reveiveUdp.Close();
-            return receiveByteArray1.Length > 6 && receiveByteArray1[6] == 1;
+            receiveUdp.Close();
+            return receiveByteArray.Length > 6 && receiveByteArray[6] == 1;
         }
 
         private void button_OK_Click(object sender, EventArgs e)
